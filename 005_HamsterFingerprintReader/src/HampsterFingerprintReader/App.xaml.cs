@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace HampsterFingerprintReader
+{
+    public partial class App : Application
+    {
+    }
+}
