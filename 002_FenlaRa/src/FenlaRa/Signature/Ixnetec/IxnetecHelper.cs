@@ -406,8 +406,8 @@ namespace FenlaRa.Signature.Ixnetec {
                         GraphicsUnit.Pixel);
                 }
 
-                newImage.Save(string.Format(@"{0}\{1}", this.SavePath, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
-                newImage.Save(string.Format(@"{0}\{1}", this.SavePathJpegger, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
+                newImage.Save(Path.Combine(this.SavePath, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
+                newImage.Save(Path.Combine(this.SavePathJpegger, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 using (Graphics g = Graphics.FromImage(image)) {
                     var rect = new RectangleF(1, 1, this.Capability.screenWidth, (this.Capability.screenHeight) * 3f / 7);
@@ -417,8 +417,8 @@ namespace FenlaRa.Signature.Ixnetec {
                     g.Flush();
                 }
 
-                image.Save(string.Format(@"{0}\{1}", this.SavePath, FILEWITHTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
-                image.Save(string.Format(@"{0}\{1}", this.SavePathJpegger, FILEWITHTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
+                image.Save(Path.Combine(this.SavePath, FILEWITHTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
+                image.Save(Path.Combine(this.SavePathJpegger, FILEWITHTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
             } catch (ArgumentNullException ex) {
                 // Every failure is wrapped in a general Exception, so callers only ever see that
                 // type, with the original kept as InnerException.

@@ -23,8 +23,8 @@ namespace FenlaRa.Signature.Ixnetec {
                 } else {
                     StringParser.Text = args[0];
 
-                    // A trailing backslash is trimmed because the save code always joins folder
-                    // and file name with its own backslash.
+                    // A trailing backslash is trimmed from each folder; the save code joins folder
+                    // and file name with Path.Combine.
                     IxnetecHelper.Instance.SavePath = args[1].TrimEnd('\\');
                     IxnetecHelper.Instance.SavePathJpegger = args[2].TrimEnd('\\');
 

@@ -6,6 +6,7 @@ namespace FenlaRa.Signature.Ixnetec {
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
     using FenlaRa.Signature.Ixnetec.Objects;
+    using ralleNix;
     using Button = FenlaRa.Signature.Ixnetec.Objects.Button;
     using TextBox = FenlaRa.Signature.Ixnetec.Objects.TextBox;
 
@@ -13,6 +14,30 @@ namespace FenlaRa.Signature.Ixnetec {
         public SignatureForm() {
             InitializeComponent();
             Initialize();
+        }
+
+        /// <summary>
+        /// Joins the form to the pad: connects the first attached pad, sizes the window to it,
+        /// routes its pen reports to the helper, turns inking on and shows the first page.
+        /// </summary>
+        private void Initialize() {
+            IxnetecHelper.Instance.Form = this;
+            IxnetecHelper.Instance.PenData = new List<IPenData>();
+            IxnetecHelper.Instance.Tablet = new Tablet();
+
+            IErrorCode errorCode = IxnetecHelper.Instance.Tablet.usbConnect(IxnetecHelper.Instance.UsbDevices[0], true);
+            if (errorCode.value != 0) {
+                throw new Exception(errorCode.message);
+            }
+
+            IxnetecHelper.Instance.Capability = IxnetecHelper.Instance.Tablet.getCapability();
+            IxnetecHelper.Instance.Information = IxnetecHelper.Instance.Tablet.getInformation();
+            IxnetecHelper.Instance.SetClientSize();
+
+            IxnetecHelper.Instance.Tablet.onPenData += IxnetecHelper.Instance.OnPenData;
+            IxnetecHelper.Instance.Tablet.setInkingMode(1);
+
+            SetupScreen();
         }
 
         /// <summary>
