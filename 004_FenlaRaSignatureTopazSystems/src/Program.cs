@@ -27,8 +27,8 @@ namespace FenlaRa.Signature.TopazSystems
 				else
 				{
 					StringParser.Text = args[0];
-					// Trailing backslashes are trimmed because file paths are later built as
-					// "{folder}\{name}".
+					// Trailing backslashes are trimmed; file paths are later built with
+					// Path.Combine.
 					TopazHelper.SavePath = args[1].TrimEnd('\\');
 					TopazHelper.SavePathJpegger = args[2].TrimEnd('\\');
 					LogHelper.FilePath = args[3];

@@ -96,8 +96,8 @@ namespace FenlaRa.Signature.TopazSystems
 		{
 			try
 			{
-				// Clicks outside every button give null, which throws here and is logged as a
-				// failure.
+				// A click outside every button finds an empty Button whose Text is null, so
+				// nothing fires.
 				var button = TopazHelper.Buttons.Find(b => b.Bounds.Contains(e.X, e.Y));
 				if (button.Text == "Next")
 				{

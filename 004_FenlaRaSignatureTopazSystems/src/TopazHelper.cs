@@ -1,8 +1,9 @@
-using FenlaRa.Signature.TopazSystems.Objects;
+using FenlaRa.Signature.Ixnetec.Objects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 
 namespace FenlaRa.Signature.TopazSystems
 {
@@ -137,8 +138,8 @@ namespace FenlaRa.Signature.TopazSystems
 			{
 				Button back = Buttons.Find(b => b.Text == "Back");
 				Button next = Buttons.Find(b => b.Text == "Next");
-				// Find returns null when no button matches, so the Text checks here throw on a
-				// page without Back.
+				// Find returns an empty Button when none matches, whose Text is null, so these
+				// checks tell whether the page has Back and Next.
 				if (back.Text != null && next.Text != null)
 				{
 					var x = back.Bounds.X;
@@ -211,8 +212,8 @@ namespace FenlaRa.Signature.TopazSystems
 						new Rectangle(0, fullBitmap.Height * 3 / 7, fullBitmap.Width, fullBitmap.Height * 3 / 7),
 						GraphicsUnit.Pixel);
 				}
-				signatureBitmap.Save(string.Format(@"{0}\{1}", SavePath, FILEWITHOUTTEXT), ImageFormat.Jpeg);
-				signatureBitmap.Save(string.Format(@"{0}\{1}", SavePathJpegger, FILEWITHOUTTEXT), ImageFormat.Jpeg);
+				signatureBitmap.Save(Path.Combine(SavePath, FILEWITHOUTTEXT), ImageFormat.Jpeg);
+				signatureBitmap.Save(Path.Combine(SavePathJpegger, FILEWITHOUTTEXT), ImageFormat.Jpeg);
 
 				using (Graphics g = Graphics.FromImage(fullBitmap))
 				{
@@ -232,8 +233,8 @@ namespace FenlaRa.Signature.TopazSystems
 					g.DrawString(StringParser.Text.RemoveSpecialCharacters(), font, Brushes.Black, rectF);
 					g.Flush();
 				}
-				fullBitmap.Save(string.Format(@"{0}\{1}", SavePath, FILEWITHTEXT), ImageFormat.Jpeg);
-				fullBitmap.Save(string.Format(@"{0}\{1}", SavePathJpegger, FILEWITHTEXT), ImageFormat.Jpeg);
+				fullBitmap.Save(Path.Combine(SavePath, FILEWITHTEXT), ImageFormat.Jpeg);
+				fullBitmap.Save(Path.Combine(SavePathJpegger, FILEWITHTEXT), ImageFormat.Jpeg);
 			}
 			catch (Exception)
 			{
