@@ -52,6 +52,20 @@ namespace Tests {
         }
 
         /// <summary>
+        /// A signature program's success: both JPEGs in every folder, and SUCCESS as the result.
+        /// </summary>
+        public static void AssertSigned(string result, params string[] folders) {
+            foreach (string dir in folders) {
+                foreach (string file in new[] { "sig_with_text.jpg", "sig_without_text.jpg" }) {
+                    using (var image = System.Drawing.Image.FromFile(Path.Combine(dir, file))) {
+                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+                    }
+                }
+            }
+            Assert.Equal("SUCCESS", File.ReadAllText(result));
+        }
+
+        /// <summary>
         /// Calls a program's Main in this process and closes the message box it shows.
         /// </summary>
         public static void RunMainClosingMessageBox(Assembly program, params string[] args) {

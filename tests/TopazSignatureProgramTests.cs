@@ -63,14 +63,7 @@ namespace Tests {
             string second = Programs.NewFolder();
             Programs.Run("FenlaRa.Signature.TopazSystems.exe", "stubs/Topaz/sign-and-ok.pen", "Please sign this short document.", folder, second, result);
 
-            foreach (string dir in new[] { folder, second }) {
-                foreach (string file in new[] { "sig_with_text.jpg", "sig_without_text.jpg" }) {
-                    using (var image = Image.FromFile(Path.Combine(dir, file))) {
-                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
-                    }
-                }
-            }
-            Assert.Equal("SUCCESS", File.ReadAllText(result));
+            Programs.AssertSigned(result, folder, second);
         }
 
         [Fact]

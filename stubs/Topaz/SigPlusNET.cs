@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace Topaz
@@ -16,13 +15,12 @@ namespace Topaz
 		private const int PadWidth = 320;
 		private const int PadHeight = 240;
 
-		private readonly SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
 		private readonly List<List<Point>> strokes = new List<List<Point>>();
 		private readonly Dictionary<int, Rectangle> hotSpots = new Dictionary<int, Rectangle>();
 		private Rectangle sigWindow = new Rectangle(0, 0, PadWidth, PadHeight);
 		private List<Point> currentStroke;
 		private bool penIsDown;
-		private Thread reader;
+		private bool reading;
 
 		public event EventHandler PenDown;
 		public event EventHandler PenUp;
@@ -43,23 +41,9 @@ namespace Topaz
 		public void SetTabletState(int state)
 		{
 			TabletState = state;
-			if (state == 1 && reader == null) {
-				reader = new Thread(ReadPenReports) { IsBackground = true };
-				reader.Start();
-			}
-		}
-
-		private void ReadPenReports()
-		{
-			string line;
-			while ((line = Console.In.ReadLine()) != null) {
-				string[] fields = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-				if (fields.Length != 3 || fields[0].StartsWith("#")) {
-					continue;
-				}
-				var point = new Point(int.Parse(fields[0]), int.Parse(fields[1]));
-				bool down = fields[2] != "0";
-				context.Post(state => OnPenReport(point, down), null);
+			if (state == 1 && !reading) {
+				reading = true;
+				Stubs.PenReports.Start((x, y, sw) => OnPenReport(new Point(x, y), sw != 0));
 			}
 		}
 

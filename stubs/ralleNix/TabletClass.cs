@@ -2,16 +2,13 @@
 // pad whose pen reports arrive on standard input, one "x y sw" line each, in tablet units
 // (sw 0 = pen up). It keeps what the program writes to it.
 using System;
-using System.Threading;
 
 namespace ralleNix
 {
 	public class TabletClass : Tablet
 	{
-		// Pen reports are raised on the thread that created the tablet, as the pad's events are.
-		private readonly SynchronizationContext context = SynchronizationContext.Current ?? new SynchronizationContext();
 		private ITabletEvents2_onPenDataEventHandler penData;
-		private Thread reader;
+		private bool reading;
 
 		public IUsbDevice Device { get; private set; }
 		public byte InkingMode { get; private set; }
@@ -21,9 +18,9 @@ namespace ralleNix
 		public event ITabletEvents2_onPenDataEventHandler onPenData {
 			add {
 				penData += value;
-				if (reader == null) {
-					reader = new Thread(ReadPenReports) { IsBackground = true };
-					reader.Start();
+				if (!reading) {
+					reading = true;
+					Stubs.PenReports.Start((x, y, sw) => penData?.Invoke(new PenData((ushort)x, (ushort)y, (byte)sw)));
 				}
 			}
 			remove {
@@ -64,19 +61,6 @@ namespace ralleNix
 		{
 			EncodingMode = encodingMode;
 			ImageData = imageData;
-		}
-
-		private void ReadPenReports()
-		{
-			string line;
-			while ((line = Console.In.ReadLine()) != null) {
-				string[] fields = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-				if (fields.Length != 3 || fields[0].StartsWith("#")) {
-					continue;
-				}
-				var report = new PenData(ushort.Parse(fields[0]), ushort.Parse(fields[1]), byte.Parse(fields[2]));
-				context.Post(state => penData?.Invoke(report), null);
-			}
 		}
 	}
 
