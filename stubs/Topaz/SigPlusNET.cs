@@ -133,22 +133,22 @@ namespace Topaz
 			var image = new Bitmap(ImageXSize, ImageYSize);
 			using (Graphics graphics = Graphics.FromImage(image)) {
 				graphics.Clear(Color.White);
-				DrawInk(graphics, Pens.Black, image.Size);
+				DrawInk(graphics, image.Size);
 			}
 			return image;
 		}
 
-		private void DrawInk(Graphics graphics, Pen pen, Size size)
+		private void DrawInk(Graphics graphics, Size size)
 		{
 			foreach (List<Point> stroke in strokes.Where(stroke => stroke.Count > 1)) {
-				graphics.DrawLines(pen, stroke.Select(point => new PointF(point.X * (float)size.Width / PadWidth, point.Y * (float)size.Height / PadHeight)).ToArray());
+				graphics.DrawLines(Pens.Black, stroke.Select(point => new PointF(point.X * (float)size.Width / PadWidth, point.Y * (float)size.Height / PadHeight)).ToArray());
 			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			DrawInk(e.Graphics, Pens.Black, ClientSize);
+			DrawInk(e.Graphics, ClientSize);
 		}
 
 		public void LCDClear()

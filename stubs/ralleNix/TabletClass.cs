@@ -1,7 +1,6 @@
 // Stand-in for the signature pad and its vendor's SDK (no pad or SDK exists on this machine): one
 // pad whose pen reports arrive on standard input, one "x y sw" line each, in tablet units
 // (sw 0 = pen up). It keeps what the program writes to it.
-using System;
 
 namespace ralleNix
 {
