@@ -72,6 +72,24 @@ namespace Tests {
         }
 
         [Fact]
+        public void SeparateStrokesAreSavedApart() {
+            Open("Short text.");
+            Pen(new Point(100, 250), 1);
+            Pen(new Point(100, 350), 1);
+            Pen(new Point(100, 350), 0);
+            Pen(new Point(400, 250), 1);
+            Pen(new Point(500, 350), 1);
+            Pen(new Point(500, 350), 0);
+            Click("OK");
+
+            // The text-free image is the band from 3/7 of the pad's height (205 pixels) down.
+            using (var image = new Bitmap(Path.Combine(folder, "sig_without_text.jpg"))) {
+                Assert.True(image.GetPixel(250, 300 - 205).GetBrightness() > 0.9, "a line joins the strokes");
+                Assert.True(image.GetPixel(100, 300 - 205).GetBrightness() < 0.5, "the first stroke is missing");
+            }
+        }
+
+        [Fact]
         public void NextAndBackPageTheDocumentWithTheMouseAndThePen() {
             Open(LongText(400));
             string first = Helper.TextBox.Text;

@@ -281,14 +281,13 @@ namespace FenlaRa.Signature.Ixnetec {
                 // Need to do this because we convert all of our image in the constructor to device native
                 g.FillRectangle(solidBrush, 0, 0, rect.Width, rect.Height);
 
-                // Each segment joins consecutive points and is drawn if either end has the pen
-                // down. Lines join strokes only through the pen-up samples recorded after a
-                // stroke.
+                // Each segment joins consecutive points and is drawn only when both ends have the
+                // pen down, so the pen-up samples recorded after a stroke keep strokes apart.
                 for (int i = 1; i < this.PenData.Count; i++) {
                     PointF center1 = this.TabletToScreen(this.PenData[i - 1]);
                     PointF center2 = this.TabletToScreen(this.PenData[i]);
 
-                    if (this.PenData[i - 1].sw > 0 || this.PenData[i].sw > 0) {
+                    if (this.PenData[i - 1].sw > 0 && this.PenData[i].sw > 0) {
                         g.DrawLine(this.PenInk, center1, center2);
                     }
                 }
@@ -339,9 +338,9 @@ namespace FenlaRa.Signature.Ixnetec {
 
                 #region Draw line
                 if (this.SignatureRectangle.Contains(this.TabletToScreen(penData))) {
-                    // A line segment is drawn live only from the previous stored point, so the
-                    // first point of a capture draws nothing.
-                    if (this.PenData.Count > 0 && IsDown == -1) {
+                    // A line segment is drawn live only from the previous stored point while its
+                    // pen is down, so the first point of a capture or of a stroke draws nothing.
+                    if (this.PenData.Count > 0 && IsDown == -1 && this.PenData[this.PenData.Count - 1].sw != 0) {
                         Graphics graphics = this.Form.CreateGraphics();
 
                         #region Set the quality of the graphics object
