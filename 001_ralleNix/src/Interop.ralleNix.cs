@@ -406,6 +406,14 @@ namespace ralleNix
     /// </summary>
     internal sealed class ITabletEvents_EventProvider : ITabletEvents_Event, IDisposable
     {
+        event ITabletEvents_onGetReportExceptionEventHandler ITabletEvents_Event.onGetReportException { add { add_onGetReportException(value); } remove { remove_onGetReportException(value); } }
+        event ITabletEvents_onUnhandledReportDataEventHandler ITabletEvents_Event.onUnhandledReportData { add { add_onUnhandledReportData(value); } remove { remove_onUnhandledReportData(value); } }
+        event ITabletEvents_onPenDataEventHandler ITabletEvents_Event.onPenData { add { add_onPenData(value); } remove { remove_onPenData(value); } }
+        event ITabletEvents_onPenDataOptionEventHandler ITabletEvents_Event.onPenDataOption { add { add_onPenDataOption(value); } remove { remove_onPenDataOption(value); } }
+        event ITabletEvents_onPenDataEncryptedEventHandler ITabletEvents_Event.onPenDataEncrypted { add { add_onPenDataEncrypted(value); } remove { remove_onPenDataEncrypted(value); } }
+        event ITabletEvents_onPenDataEncryptedOptionEventHandler ITabletEvents_Event.onPenDataEncryptedOption { add { add_onPenDataEncryptedOption(value); } remove { remove_onPenDataEncryptedOption(value); } }
+        event ITabletEvents_onDevicePublicKeyEventHandler ITabletEvents_Event.onDevicePublicKey { add { add_onDevicePublicKey(value); } remove { remove_onDevicePublicKey(value); } }
+
         /// <summary>
         /// Holds ITabletEvents_SinkHelper instances only; the remove methods cast each entry back
         /// to that type.

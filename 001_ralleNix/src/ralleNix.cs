@@ -13,6 +13,14 @@ namespace ralleNix
     [TypeLibType((short) 2), Guid("20002178-1165-4D38-A7F5-B169DE2045C1"), ComSourceInterfaces("ralleNix.ITabletEvents\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class TabletClass : ITablet, Tablet, ITabletEvents_Event
     {
+        public virtual extern event ITabletEvents_onGetReportExceptionEventHandler onGetReportException;
+        public virtual extern event ITabletEvents_onUnhandledReportDataEventHandler onUnhandledReportData;
+        public virtual extern event ITabletEvents_onPenDataEventHandler onPenData;
+        public virtual extern event ITabletEvents_onPenDataOptionEventHandler onPenDataOption;
+        public virtual extern event ITabletEvents_onPenDataEncryptedEventHandler onPenDataEncrypted;
+        public virtual extern event ITabletEvents_onPenDataEncryptedOptionEventHandler onPenDataEncryptedOption;
+        public virtual extern event ITabletEvents_onDevicePublicKeyEventHandler onDevicePublicKey;
+
         /// <summary>
         /// Returns an error-code object instead of throwing, so callers must inspect it to learn
         /// whether the connection succeeded.

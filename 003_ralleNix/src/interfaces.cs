@@ -8,7 +8,8 @@ namespace ralleNix
     /// The interfaces the classes in rallenix.cs implement. IJScript, IProtocolHelper and
     /// IReportHandler keep the Guids of the first version and declare the members the classes
     /// implement from them, now with byte[] SAFEARRAYs; the others are only named and declare no
-    /// members, since nothing calls any.
+    /// members, since nothing calls any. IProtocolHelper2 extends IProtocolHelper, so
+    /// `new ProtocolHelper().flatten(...)` calls the first version's flatten.
     /// </summary>
     [ComImport, Guid("200072FE-6F48-44D0-8C0A-4ABAE07EDFF6"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IJScript
@@ -67,7 +68,7 @@ namespace ralleNix
     }
 
     [ComImport, Guid("200028EE-AD72-401E-8EAF-3E3DFABAEB97"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
-    public interface IProtocolHelper2
+    public interface IProtocolHelper2 : IProtocolHelper
     {
     }
 
