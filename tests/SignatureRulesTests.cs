@@ -24,6 +24,7 @@ namespace Tests {
             Assert.Equal("Hello world.", StringParser.GetNextPage());
             Assert.True(StringParser.IsFirstPage);
             Assert.True(StringParser.IsLastPage);
+            Assert.False(StringParser.LengthExceedsMax);
         }
 
         [Fact]
@@ -32,6 +33,7 @@ namespace Tests {
             string[] pages = Pages(text);
 
             Assert.Equal(3, pages.Length);
+            Assert.True(StringParser.LengthExceedsMax);
             Assert.All(pages.Take(2), page => Assert.EndsWith(" word...", page));
             Assert.DoesNotContain("...", pages[2]);
             Assert.Equal(text, string.Join(" ", pages.Select(page => page.Replace("...", ""))));
@@ -66,8 +68,10 @@ namespace Tests {
 
             Assert.Equal(second, StringParser.GetPreviousPage());
             Assert.False(StringParser.IsFirstPage);
+            Assert.True(StringParser.HasPreviousPage);
             Assert.Equal(first, StringParser.GetPreviousPage());
             Assert.True(StringParser.IsFirstPage);
+            Assert.False(StringParser.HasPreviousPage);
         }
 
         [Fact]

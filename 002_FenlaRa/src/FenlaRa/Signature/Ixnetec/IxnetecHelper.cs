@@ -218,6 +218,7 @@ namespace FenlaRa.Signature.Ixnetec {
         /// Draws the buttons on a bitmap image that is then loaded into the form
         /// </summary>
         public void DrawControls(bool isSignaturePage = false) {
+            var previousBitmap = this.Bitmap;
             this.Bitmap = new Bitmap((int)this.Capability.screenWidth, (int)this.Capability.screenHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics graphics = Graphics.FromImage(this.Bitmap);
             graphics.Clear(Color.White);
@@ -245,7 +246,9 @@ namespace FenlaRa.Signature.Ixnetec {
                 // The signature line sits at 5.5/7 of the height and the "X" at 4.8/7, both inside
                 // the 3/7 to 6/7 ink area.
                 graphics.DrawLine(Pens.Black, 20, (int)(this.Capability.screenHeight * (4 + 0.8 + 0.2 + 0.5) / 7), this.Capability.screenWidth - 20, (int)(this.Capability.screenHeight * (4 + 0.8 + 0.2 + 0.5) / 7));
-                graphics.DrawString("X", new Font(FontFamily.GenericSansSerif, 40, GraphicsUnit.Pixel), Brushes.Black, 25, (float)(this.Capability.screenHeight * (4 + 0.8) / 7));
+                using (var fontX = new Font(FontFamily.GenericSansSerif, 40, GraphicsUnit.Pixel)) {
+                    graphics.DrawString("X", fontX, Brushes.Black, 25, (float)(this.Capability.screenHeight * (4 + 0.8) / 7));
+                }
             }
 
             graphics.Dispose();
@@ -255,6 +258,10 @@ namespace FenlaRa.Signature.Ixnetec {
             // what the pad shows.
             this.Form.BackgroundImage = this.Bitmap;
             this.Form.BackgroundImageLayout = ImageLayout.Stretch;
+
+            if (previousBitmap != null) {
+                previousBitmap.Dispose();
+            }
         }
 
         /// <summary>
@@ -266,11 +273,12 @@ namespace FenlaRa.Signature.Ixnetec {
             Bitmap bitmap = null;
             Bitmap tempBMP = null;
             SolidBrush solidBrush = null;
+            Graphics g = null;
 
             try {
                 tempBMP = new Bitmap(rect.Width, rect.Height);
 
-                var g = Graphics.FromImage(tempBMP);
+                g = Graphics.FromImage(tempBMP);
                 g.CompositingQuality = CompositingQuality.HighQuality;
                 g.InterpolationMode = InterpolationMode.High;
                 g.PixelOffsetMode = PixelOffsetMode.HighQuality;
@@ -297,6 +305,10 @@ namespace FenlaRa.Signature.Ixnetec {
             } finally {
                 if (solidBrush != null) {
                     solidBrush.Dispose();
+                }
+
+                if (g != null) {
+                    g.Dispose();
                 }
 
                 if (tempBMP != null) {
@@ -386,8 +398,11 @@ namespace FenlaRa.Signature.Ixnetec {
         /// Saves the image to a jpg
         /// </summary>
         public void SaveImage() {
+            Bitmap image = null;
+            Bitmap newImage = null;
+
             try {
-                var image = this.GetImage(new Rectangle {
+                image = this.GetImage(new Rectangle {
                     X = 0,
                     Y = 0,
                     Width = (int)this.Capability.screenWidth,
@@ -396,7 +411,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
                 // Copies the ink band, from 3/7 of the height down, into an image of the signature
                 // rectangle's size for the text-free file.
-                var newImage = new Bitmap(this.SignatureRectangle.Width, this.SignatureRectangle.Height);
+                newImage = new Bitmap(this.SignatureRectangle.Width, this.SignatureRectangle.Height);
                 using (var raw = Graphics.FromImage(newImage)) {
                     raw.DrawImage(
                         image,
@@ -408,11 +423,12 @@ namespace FenlaRa.Signature.Ixnetec {
                 newImage.Save(Path.Combine(this.SavePath, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
                 newImage.Save(Path.Combine(this.SavePathJpegger, FILEWITHOUTTEXT), System.Drawing.Imaging.ImageFormat.Jpeg);
 
-                using (Graphics g = Graphics.FromImage(image)) {
+                using (Graphics g = Graphics.FromImage(image))
+                using (var font = new System.Drawing.Font("Tahoma", 10)) {
                     var rect = new RectangleF(1, 1, this.Capability.screenWidth, (this.Capability.screenHeight) * 3f / 7);
                     // The full document text is drawn over the top three sevenths of the
                     // full-screen ink image for the with-text file.
-                    g.DrawString(StringParser.Text, new System.Drawing.Font("Tahoma", 10), Brushes.Black, rect);
+                    g.DrawString(StringParser.Text, font, Brushes.Black, rect);
                     g.Flush();
                 }
 
@@ -426,6 +442,14 @@ namespace FenlaRa.Signature.Ixnetec {
                 throw new Exception("An error occured while saving the image.  Please ensure that paths being passed are correct.", ex);
             } catch (Exception ex) {
                 throw new Exception("An error occured while saving the image", ex);
+            } finally {
+                if (newImage != null) {
+                    newImage.Dispose();
+                }
+
+                if (image != null) {
+                    image.Dispose();
+                }
             }
         }
 

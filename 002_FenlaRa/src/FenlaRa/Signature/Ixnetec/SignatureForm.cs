@@ -106,8 +106,7 @@ namespace FenlaRa.Signature.Ixnetec {
         private void btnOk_Click(object sender, EventArgs e) {
             bool close = false;
 
-            // OkClickComplete stays true after a failed save, so a second OK press does nothing
-            // and the form stays open.
+            // OkClickComplete is reset after a failed save, so OK can be pressed again.
             try {
                 // if there is no signature data, don't do anything
                 // and then do not close the form
@@ -120,6 +119,7 @@ namespace FenlaRa.Signature.Ixnetec {
                     close = true;
                 }
             } catch (Exception ex) {
+                OkClickComplete = false;
                 LogHelper.WriteFailure(ex);
                 MessageBox.Show("An error occured while saving. Please see log for details.");
             } finally {

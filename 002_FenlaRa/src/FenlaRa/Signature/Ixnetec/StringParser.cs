@@ -125,7 +125,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
         public static bool LengthExceedsMax {
             get {
-                return _currentPosition + Maxcharacters < Text.Length;
+                return Maxcharacters < Text.Length;
             }
         }
 
@@ -139,7 +139,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
         public static bool HasPreviousPage {
             get {
-                return _currentPage - 1 > 0;
+                return _currentPage > 0;
             }
         }
 
