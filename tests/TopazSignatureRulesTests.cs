@@ -12,6 +12,7 @@ namespace Tests {
         public void ALongTextIsCutAtSpacesNearEightHundredCharactersWithDotsOnEveryPageButTheLast() {
             string text = string.Join(" ", Enumerable.Repeat("word", 400));
             StringParser.Text = text;
+            Assert.True(StringParser.LengthExceedsMax);
             string first = StringParser.GetNextPage();
 
             Assert.EndsWith(" word...", first);

@@ -114,7 +114,7 @@ namespace FenlaRa.Signature.TopazSystems
 		{
 			get
 			{
-				return _currentPosition + Maxcharacters < Text.Length;
+				return Maxcharacters < Text.Length;
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace FenlaRa.Signature.TopazSystems
 		{
 			get
 			{
-				return _currentPage - 1 > 0;
+				return _currentPage > 0;
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace FenlaRa.Signature.TopazSystems
 		private const string FILEWITHTEXT = "sig_with_text.jpg";
 		public static System.Drawing.Bitmap Bitmap { get; set; }
 		public static List<Button> Buttons { get; set; }
-		public static Font Font { get { return new Font("Arial", 11, GraphicsUnit.Pixel); } }
+		public static Font Font { get; } = new Font("Arial", 11, GraphicsUnit.Pixel);
 		public static string LogFile { get; set; }
 		public static Point PenEnd { get; set; }
 		public static Point PenStart { get; set; }
@@ -21,7 +21,7 @@ namespace FenlaRa.Signature.TopazSystems
 		public static string SavePathJpegger { get; set; }
 		public static Rectangle SignatureRectangle { get; set; }
 		public static Topaz.SigPlusNET SigPlusNet { get; set; }
-		public static StringFormat StringFormat { get { return new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center }; } }
+		public static StringFormat StringFormat { get; } = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 		public static TextBox TextBox { get; set; }
 		public static int XSize { get; set; }
 		public static int YSize { get; set; }
@@ -112,6 +112,7 @@ namespace FenlaRa.Signature.TopazSystems
 
 		public static void DrawControls(bool isLastPage)
 		{
+			var previousBitmap = Bitmap;
 			Bitmap = new Bitmap(XSize, YSize, PixelFormat.Format32bppArgb);
 			Graphics graphics = Graphics.FromImage(Bitmap);
 			graphics.Clear(Color.White);
@@ -144,10 +145,10 @@ namespace FenlaRa.Signature.TopazSystems
 				{
 					var x = back.Bounds.X;
 					var y = back.Bounds.Y;
-					// Width and height are summed across both buttons, so the window spans the
-					// whole bottom row where Back and Next sit side by side.
+					// The widths are summed across both buttons, so the window spans the whole
+					// bottom row where Back and Next sit side by side, at the row's height.
 					var w = back.Bounds.Width + next.Bounds.Width;
-					var h = back.Bounds.Height + next.Bounds.Height;
+					var h = back.Bounds.Height;
 					SigPlusNet.LCDSetWindow(x, y, w, h);
 					SigPlusNet.SetSigWindow(1, (short)x, (short)y, (short)w, (short)h);
 				}
@@ -172,6 +173,11 @@ namespace FenlaRa.Signature.TopazSystems
 			// Capture mode 2 is set after the graphic is sent, so that drawing the page does not
 			// clear the ink window.
 			SigPlusNet.SetLCDCaptureMode(2);
+
+			if (previousBitmap != null)
+			{
+				previousBitmap.Dispose();
+			}
 		}
 
 		public static void OpenConnection()
@@ -190,6 +196,9 @@ namespace FenlaRa.Signature.TopazSystems
 		/// </summary>
 		public static void SaveImage()
 		{
+			System.Drawing.Image fullImage = null;
+			Bitmap fullBitmap = null;
+			Bitmap signatureBitmap = null;
 			try
 			{
 				SigPlusNet.BackgroundImage = null;
@@ -197,11 +206,11 @@ namespace FenlaRa.Signature.TopazSystems
 				SigPlusNet.SetImageXSize(XSize * 2);
 				SigPlusNet.SetImageYSize(YSize * 2);
 				SigPlusNet.SetDisplayMode(1);
-				System.Drawing.Image fullImage = SigPlusNet.GetSigImage();
-				Bitmap fullBitmap = new Bitmap(fullImage);
+				fullImage = SigPlusNet.GetSigImage();
+				fullBitmap = new Bitmap(fullImage);
 
 				Rectangle _signatureRectangle = SignatureRectangle;
-				Bitmap signatureBitmap = new Bitmap(_signatureRectangle.Width, SignatureRectangle.Height);
+				signatureBitmap = new Bitmap(_signatureRectangle.Width, SignatureRectangle.Height);
 				using (Graphics g = Graphics.FromImage(signatureBitmap))
 				{
 					// Copies the band from 3/7 to 6/7 of the image height, which matches
@@ -232,6 +241,7 @@ namespace FenlaRa.Signature.TopazSystems
 						font = new Font("Tahoma", 13);
 					g.DrawString(StringParser.Text.RemoveSpecialCharacters(), font, Brushes.Black, rectF);
 					g.Flush();
+					font.Dispose();
 				}
 				fullBitmap.Save(Path.Combine(SavePath, FILEWITHTEXT), ImageFormat.Jpeg);
 				fullBitmap.Save(Path.Combine(SavePathJpegger, FILEWITHTEXT), ImageFormat.Jpeg);
@@ -239,6 +249,21 @@ namespace FenlaRa.Signature.TopazSystems
 			catch (Exception)
 			{
 				throw;
+			}
+			finally
+			{
+				if (signatureBitmap != null)
+				{
+					signatureBitmap.Dispose();
+				}
+				if (fullBitmap != null)
+				{
+					fullBitmap.Dispose();
+				}
+				if (fullImage != null)
+				{
+					fullImage.Dispose();
+				}
 			}
 		}
 
