@@ -36,6 +36,24 @@ namespace Tests {
         }
 
         [Fact]
+        public void ACaptureThroughTheWindowsModelShowsThePrintAndEndsLoading() {
+            var model = new MainViewModel();
+
+            model.CaptureCommand.Execute(null);
+            Assert.Equal(new Size(260, 300), model.Fingerprint.Image.Size);
+            Assert.False(model.IsLoadingData);
+        }
+
+        [Fact]
+        public void CapturingWithoutAnOpenDeviceReportsAFailure() {
+            var reader = new HamsterWrapper();
+
+            reader.GenerateImage();
+            Assert.Null(reader.Fingerprint.Image);
+            Assert.Equal("Function failed. (Various reasons)", reader.Status);
+        }
+
+        [Fact]
         public void SubmittingBeforeACaptureAsksForOne() {
             FilePaths.GetInstance().SavePath = Path.Combine(folder, "finger.jpg");
             HamsterWrapper reader = Reader();

@@ -22,7 +22,8 @@ namespace SecuGen.FDxSDKPro.Windows
 
     public enum SGFPM_Errors
     {
-        SGFDX_ERROR_NONE = 0
+        SGFDX_ERROR_NONE = 0,
+        SGFDX_ERROR_FUNCTION_FAILED = 2
     }
 
     public class SGFPMDeviceInfoParam
@@ -36,7 +37,7 @@ namespace SecuGen.FDxSDKPro.Windows
         private const int Width = 260;
         private const int Height = 300;
         // The SDK's codes for "function failed" and "invalid parameter".
-        private const int FunctionFailed = 2;
+        private const int FunctionFailed = (int)SGFPM_Errors.SGFDX_ERROR_FUNCTION_FAILED;
         private const int InvalidParameter = 3;
 
         private bool _initialized;

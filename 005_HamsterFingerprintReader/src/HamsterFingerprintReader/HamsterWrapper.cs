@@ -105,13 +105,15 @@ namespace HamsterFingerprintReader
             // One byte per pixel, stored row by row. For example, a 260x300 sensor gives a buffer
             // of 78,000 bytes.
             var imgData = new byte[_imageWidth * _imageHeight];
-            var result = 0;
+            // Without an open device nothing is captured, and that is reported as a failure.
+            var result = (int)SGFPM_Errors.SGFDX_ERROR_FUNCTION_FAILED;
 
             if (_deviceOpened)
                 result = _manager.GetImage(imgData);
 
             if (result == (int)SGFPM_Errors.SGFDX_ERROR_NONE)
             {
+                var previousImage = Fingerprint.Image;
                 // Assigning a new instance makes the setter's reference check pass, so
                 // PropertyChanged fires. FilePath is read again from FilePaths at capture time.
                 Fingerprint = new Fingerprint()
@@ -119,6 +121,9 @@ namespace HamsterFingerprintReader
                     Image = BuildImage(imgData),
                     FilePath = FilePaths.GetInstance().SavePath
                 };
+
+                if (previousImage != null)
+                    previousImage.Dispose();
 
             }
             else
@@ -145,13 +150,13 @@ namespace HamsterFingerprintReader
 
                 if (Fingerprint.SaveImage())
                 {
-                    Status = string.Format("Successfully saved file to: '{0}'", FilePaths.GetInstance().SavePath);
+                    Status = string.Format("Successfully saved file to: '{0}'", Fingerprint.FilePath);
 
                     return true;
                 }
 
                 // Reached when the path is empty or its directory is missing.
-                Status = string.Format("An error occured while saving file to: '{0}'", FilePaths.GetInstance().SavePath);
+                Status = string.Format("An error occured while saving file to: '{0}'", Fingerprint.FilePath);
 
                 return false;
             }

@@ -162,6 +162,10 @@ namespace HamsterFingerprintReader
             {
                 Logger.GetInstance().ExceptionLog(ex);
             }
+            finally
+            {
+                IsLoadingData = false;
+            }
         }
 
         public CommandHandler SubmitCommand
