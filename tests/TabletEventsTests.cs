@@ -13,6 +13,7 @@ namespace Tests {
     public class TabletEventsTests : IConnectionPointContainer, IConnectionPoint {
         private Guid asked;
         private ITabletEvents sink;
+        private int unadvised;
 
         private class PenData : IPenData {
             public bool rdy => true;
@@ -35,6 +36,15 @@ namespace Tests {
             sink.onPenDataOption(null);
         }
 
+        [Fact]
+        public void DisposingTheProviderUnadvisesTheSinksStillAdded() {
+            var events = new ITabletEvents_EventProvider(this);
+            ((ITabletEvents_Event)events).onPenData += penData => { };
+
+            events.Dispose();
+            Assert.Equal(1, unadvised);
+        }
+
         public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP) {
             asked = riid;
             ppCP = this;
@@ -48,7 +58,7 @@ namespace Tests {
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) => throw new NotSupportedException();
         public void GetConnectionInterface(out Guid pIID) => throw new NotSupportedException();
         public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC) => throw new NotSupportedException();
-        public void Unadvise(int dwCookie) => throw new NotSupportedException();
+        public void Unadvise(int dwCookie) => unadvised = dwCookie;
         public void EnumConnections(out IEnumConnections ppEnum) => throw new NotSupportedException();
     }
 }

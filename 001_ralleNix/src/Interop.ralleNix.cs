@@ -847,11 +847,39 @@ namespace ralleNix
             this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
         }
     
+        /// <summary>
+        /// Unadvises every sink still added and releases the connection point. A failure is
+        /// dropped, since a finalizer must not throw.
+        /// </summary>
+        ~ITabletEvents_EventProvider()
+        {
+            try
+            { 
+                Monitor.Enter(this);
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                    {
+                        ITabletEvents_SinkHelper helper = (ITabletEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            { 
+                Monitor.Exit(this);
+            }
+        }
+    
         public void Dispose()
         {
-            // Runs Finalize on this instance through reflection, then tells the GC not to run a
-            // finalizer for it later. Handlers still added stay advised; only the remove methods
-            // call Unadvise.
+            // Runs the finalizer above on this instance through reflection (the call reaches this
+            // class's override), then tells the GC not to run it again later.
             typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
