@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace HampsterFingerprintReader
+namespace HamsterFingerprintReader
 {
     public partial class App : Application
     {
