@@ -7,7 +7,7 @@ namespace ralleNix
     /// events and names the provider that advises ITabletEvents sinks for them; the other two have
     /// no provider, so they declare no events.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10), ComEventInterface(typeof(ITabletEvents), typeof(ITabletEvents_EventProvider))]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden), ComEventInterface(typeof(ITabletEvents), typeof(ITabletEvents_EventProvider))]
     public interface ITabletEvents_Event
     {
         event ITabletEvents_onGetReportExceptionEventHandler onGetReportException;
@@ -19,12 +19,12 @@ namespace ralleNix
         event ITabletEvents_onDevicePublicKeyEventHandler onDevicePublicKey;
     }
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IInterfaceEvents_Event
     {
     }
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IReportHandlerEvents_Event
     {
     }

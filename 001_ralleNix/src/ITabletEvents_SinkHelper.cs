@@ -8,7 +8,7 @@ namespace ralleNix
     /// helper per added handler, with only that handler's delegate set. Each callback is passed on
     /// to its delegate when that one is set, and dropped otherwise.
     /// </summary>
-    [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x10)]
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FHidden)]
     public sealed class ITabletEvents_SinkHelper : ITabletEvents
     {
         public int m_dwCookie;

@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 namespace ralleNix
 {
     /// <summary>
-    /// InterfaceType 2 makes this a dispatch-only event sink, so the runtime calls these methods by
-    /// DispId. Each DispId must match the type library, or events arrive at the wrong handler or
-    /// are dropped.
+    /// InterfaceIsIDispatch makes this a dispatch-only event sink, so the runtime calls these
+    /// methods by DispId. Each DispId must match the type library, or events arrive at the wrong
+    /// handler or are dropped.
     /// </summary>
     [ComImport]
-    [InterfaceType((short)2)]
-    [TypeLibType((short)0x1080)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible)]
     [Guid("2000C72A-E338-477E-B359-D6D00006D29E")]
     public interface ITabletEvents
     {
@@ -32,7 +32,7 @@ namespace ralleNix
 
     [ComImport]
     [Guid("20005380-DA13-492A-A97F-EE5811B49B1C")]
-    [TypeLibType((short)0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface ITabletEventsException
     {
         [DispId(0x1d01)]
@@ -60,7 +60,7 @@ namespace ralleNix
 
     [ComImport]
     [Guid("20006935-F639-4B1E-845F-5B6A6E590E7F")]
-    [TypeLibType((short)0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IUsbDevice
     {
         [DispId(0x801)]
@@ -76,7 +76,7 @@ namespace ralleNix
     }
 
     [ComImport]
-    [TypeLibType((short)0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [Guid("20008CC2-6576-4665-8411-99291CF18387")]
     public interface IUsbDevices : System.Collections.IEnumerable
     {
@@ -85,14 +85,14 @@ namespace ralleNix
         /// IEnumVARIANT as an IEnumerator so that foreach works on IUsbDevices. "new" hides the
         /// inherited IEnumerable.GetEnumerator so that this marshaled version is the one used.
         /// </summary>
-        [TypeLibFunc((short)0x40)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         new System.Collections.IEnumerator GetEnumerator();
     }
 
     [ComImport]
-    [TypeLibType((short)0x10c0)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [Guid("2000C1D7-8270-490B-A8F3-766258E6BAB9")]
     public interface IUsbInterface : IInterface
     {
@@ -137,7 +137,7 @@ namespace ralleNix
 
     [ComImport]
     [Guid("2000D408-6AFE-4CBA-BDB1-DA087DA66B05")]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class JScriptClass : IJScript, JScript
     {
@@ -167,7 +167,7 @@ namespace ralleNix
 
     [ComImport]
     [Guid("2000CF89-E182-40AD-A8C2-5694987EA5DF")]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ClassInterface(ClassInterfaceType.None)]
     public class ProtocolHelperClass : IProtocolHelper, ProtocolHelper
     {
@@ -211,7 +211,7 @@ namespace ralleNix
     [ComImport]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("20008BA5-8133-45BA-91A5-AB54A1F70E13")]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("ralleNix.IReportHandlerEvents\x0\x0")]
     public class ReportHandlerClass : IReportHandler, ReportHandler, IReportHandlerEvents_Event 
     {
@@ -266,7 +266,7 @@ namespace ralleNix
     [Guid("20001CFF-184E-4E32-9FC4-A617533D342E")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("ralleNix.IInterfaceEvents\x0\x0")]
-    [TypeLibType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class SerialInterfaceClass : ISerialInterface, SerialInterface, IInterfaceEvents_Event
     {
         [DispId(0x301)]

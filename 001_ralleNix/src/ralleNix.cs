@@ -10,7 +10,7 @@ namespace ralleNix
     /// extern call through its interfaces, so member order, DispIds and marshalling attributes must
     /// match the registered library or calls reach the wrong slot.
     /// </summary>
-    [TypeLibType((short) 2), Guid("20002178-1165-4D38-A7F5-B169DE2045C1"), ComSourceInterfaces("ralleNix.ITabletEvents\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("20002178-1165-4D38-A7F5-B169DE2045C1"), ComSourceInterfaces("ralleNix.ITabletEvents\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class TabletClass : ITablet, Tablet, ITabletEvents_Event
     {
         public virtual extern event ITabletEvents_onGetReportExceptionEventHandler onGetReportException;
@@ -173,7 +173,7 @@ namespace ralleNix
     /// <summary>
     /// Collection of attached USB devices; foreach works through the COM enumerator.
     /// </summary>
-    [TypeLibType((short) 2), Guid("2000D7A5-64F7-4826-B56E-85ACC618E4D6"), ClassInterface(ClassInterfaceType.None), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("2000D7A5-64F7-4826-B56E-85ACC618E4D6"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class UsbDevicesClass : IUsbDevices, UsbDevices, IEnumerable
     {
         /// <summary>
@@ -181,14 +181,14 @@ namespace ralleNix
         /// IEnumVARIANT so it can be used as a .NET IEnumerator.
         /// </summary>
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), TypeLibFunc((short) 0x40)]
+        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern IEnumerator GetEnumerator();
     }
 
     /// <summary>
     /// Raw USB interface used beneath a tablet; its events come through IInterfaceEvents.
     /// </summary>
-    [ComSourceInterfaces("ralleNix.IInterfaceEvents\0\0"), ComImport, Guid("2000BC66-5735-45C7-9521-93FAAFE8C3BB"), TypeLibType((short) 2), ClassInterface(ClassInterfaceType.None)]
+    [ComSourceInterfaces("ralleNix.IInterfaceEvents\0\0"), ComImport, Guid("2000BC66-5735-45C7-9521-93FAAFE8C3BB"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class UsbInterfaceClass : IUsbInterface, UsbInterface, IInterfaceEvents_Event
     {
         [DispId(0x301), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

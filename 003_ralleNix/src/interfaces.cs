@@ -123,12 +123,12 @@ namespace ralleNix
     /// Event interfaces of ReportHandlerClass's two source interfaces; nothing subscribes through
     /// them, so they declare no events.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IReportHandlerEvents_Event
     {
     }
 
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IReportHandlerEvents2_Event
     {
     }
