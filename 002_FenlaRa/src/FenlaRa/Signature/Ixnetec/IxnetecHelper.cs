@@ -18,7 +18,7 @@ namespace FenlaRa.Signature.Ixnetec {
         private const string FILEWITHOUTTEXT = "sig_without_text.jpg";
         private const string FILEWITHTEXT = "sig_with_text.jpg";
 
-        private static readonly object Mutext = new object();
+        private static readonly object Lock = new object();
         private static IxnetecHelper _instance;
 
         private IxnetecHelper() {
@@ -31,7 +31,7 @@ namespace FenlaRa.Signature.Ixnetec {
         /// </summary>
         public static IxnetecHelper Instance {
             get {
-                lock (Mutext) {
+                lock (Lock) {
                     if (_instance == null) {
                         _instance = new IxnetecHelper();
                     }
@@ -100,7 +100,7 @@ namespace FenlaRa.Signature.Ixnetec {
         /// <summary>
         /// Gets or sets isDown
         /// </summary>
-        public System.Int32 IsDown {
+        public int IsDown {
             get;
             set;
         }
@@ -210,7 +210,6 @@ namespace FenlaRa.Signature.Ixnetec {
             // writeImage can send them directly.
             this.BitmapData = protocol.resizeAndFlatten(stream.ToArray(), 0, 0, (uint)this.Bitmap.Width, (uint)this.Bitmap.Height, this.Capability.screenWidth, this.Capability.screenHeight, false, Scale.Scale_Fit, 0, 0);
 
-            protocol = null;
             stream.Dispose();
         }
 
@@ -219,7 +218,7 @@ namespace FenlaRa.Signature.Ixnetec {
         /// </summary>
         public void DrawControls(bool isSignaturePage = false) {
             var previousBitmap = this.Bitmap;
-            this.Bitmap = new Bitmap((int)this.Capability.screenWidth, (int)this.Capability.screenHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            this.Bitmap = new Bitmap(this.Capability.screenWidth, this.Capability.screenHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics graphics = Graphics.FromImage(this.Bitmap);
             graphics.Clear(Color.White);
 
@@ -242,7 +241,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
             if (isSignaturePage) {
                 graphics.DrawRectangle(Pens.Black, this.SignatureRectangle);
-                graphics.DrawString("Please sign on the line below.", font, Brushes.Black, 10, (this.Capability.screenHeight * 3 / (7) + 10));
+                graphics.DrawString("Please sign on the line below.", font, Brushes.Black, 10, this.Capability.screenHeight * 3 / 7 + 10);
                 // The signature line sits at 5.5/7 of the height and the "X" at 4.8/7, both inside
                 // the 3/7 to 6/7 ink area.
                 graphics.DrawLine(Pens.Black, 20, (int)(this.Capability.screenHeight * (4 + 0.8 + 0.2 + 0.5) / 7), this.Capability.screenWidth - 20, (int)(this.Capability.screenHeight * (4 + 0.8 + 0.2 + 0.5) / 7));
@@ -405,8 +404,8 @@ namespace FenlaRa.Signature.Ixnetec {
                 image = this.GetImage(new Rectangle {
                     X = 0,
                     Y = 0,
-                    Width = (int)this.Capability.screenWidth,
-                    Height = (int)this.Capability.screenHeight
+                    Width = this.Capability.screenWidth,
+                    Height = this.Capability.screenHeight
                 });
 
                 // Copies the ink band, from 3/7 of the height down, into an image of the signature
@@ -416,7 +415,7 @@ namespace FenlaRa.Signature.Ixnetec {
                     raw.DrawImage(
                         image,
                         new Rectangle(0, 0, newImage.Width, newImage.Height),
-                        new Rectangle(0, (this.Capability.screenHeight * 3 / 7), newImage.Width, newImage.Height),
+                        new Rectangle(0, this.Capability.screenHeight * 3 / 7, newImage.Width, newImage.Height),
                         GraphicsUnit.Pixel);
                 }
 
@@ -425,7 +424,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
                 using (Graphics g = Graphics.FromImage(image))
                 using (var font = new System.Drawing.Font("Tahoma", 10)) {
-                    var rect = new RectangleF(1, 1, this.Capability.screenWidth, (this.Capability.screenHeight) * 3f / 7);
+                    var rect = new RectangleF(1, 1, this.Capability.screenWidth, this.Capability.screenHeight * 3f / 7);
                     // The full document text is drawn over the top three sevenths of the
                     // full-screen ink image for the with-text file.
                     g.DrawString(StringParser.Text, font, Brushes.Black, rect);

@@ -215,10 +215,9 @@ namespace FenlaRa.Signature.Ixnetec {
         private void SignatureForm_MouseClick(object sender, MouseEventArgs e) {
             Point pt = IxnetecHelper.Instance.ClientToScreen(e.Location);
 
-            foreach (Button but in IxnetecHelper.Instance.Buttons) {
-                Rectangle tmp = but.Bounds;
-                if (tmp.Contains(pt)) {
-                    but.PerformClick();
+            foreach (Button button in IxnetecHelper.Instance.Buttons) {
+                if (button.Bounds.Contains(pt)) {
+                    button.PerformClick();
                     break;
                 }
             }
@@ -235,7 +234,7 @@ namespace FenlaRa.Signature.Ixnetec {
                 Bounds = new Rectangle() {
                     Location = new Point { X = 0, Y = 0 },
                     Height = isSignaturePage ? IxnetecHelper.Instance.Capability.screenHeight * 3 / 7 : IxnetecHelper.Instance.Capability.screenHeight * 6 / 7,
-                    Width = (int)IxnetecHelper.Instance.Capability.screenWidth
+                    Width = IxnetecHelper.Instance.Capability.screenWidth
                 }
             };
         }
@@ -265,7 +264,7 @@ namespace FenlaRa.Signature.Ixnetec {
 
                 // The ink area is the middle three sevenths, between the text and the buttons; pen
                 // points outside it are dropped.
-                IxnetecHelper.Instance.SignatureRectangle = new Rectangle(0, IxnetecHelper.Instance.Capability.screenHeight * 3 / 7, (int)IxnetecHelper.Instance.Capability.screenWidth, IxnetecHelper.Instance.Capability.screenHeight * 3 / 7);
+                IxnetecHelper.Instance.SignatureRectangle = new Rectangle(0, IxnetecHelper.Instance.Capability.screenHeight * 3 / 7, IxnetecHelper.Instance.Capability.screenWidth, IxnetecHelper.Instance.Capability.screenHeight * 3 / 7);
             } else {
                 // Each of Back and Next takes half the width. On the first page the left half
                 // stays empty so that Next keeps its position.

@@ -153,9 +153,7 @@ namespace FenlaRa.Signature.Ixnetec {
             if (_currentPage < _parsedStrings.Count - 1) {
                 _currentPage++;
 
-                var page = _parsedStrings[_currentPage];
-
-                return page;
+                return _parsedStrings[_currentPage];
             } else {
                 return "";
             }
