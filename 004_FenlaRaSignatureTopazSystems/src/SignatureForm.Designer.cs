@@ -35,8 +35,8 @@ namespace FenlaRa.Signature.TopazSystems
 			this.sigPlusNET.Name = "sigPlusNET";
 			this.sigPlusNET.Size = new System.Drawing.Size(249, 160);
 			this.sigPlusNET.TabIndex = 0;
-			this.sigPlusNET.PenUp += new System.EventHandler(this.sigPlusNet_PenUp);
-			this.sigPlusNET.PenDown += new System.EventHandler(this.sigPlusNet_PenDown);
+			this.sigPlusNET.PenUp += new System.EventHandler(this.sigPlusNET_PenUp);
+			this.sigPlusNET.PenDown += new System.EventHandler(this.sigPlusNET_PenDown);
 			this.sigPlusNET.MouseClick += new System.Windows.Forms.MouseEventHandler(this.sigPlusNET_MouseClick);
 			// 
 			// SignatureForm

@@ -38,11 +38,11 @@ namespace FenlaRa.Signature.TopazSystems
 		/// <summary>
 		/// Left empty because all pad actions are handled on pen up.
 		/// </summary>
-		private void sigPlusNet_PenDown(object sender, EventArgs e)
+		private void sigPlusNET_PenDown(object sender, EventArgs e)
 		{
 		}
 
-		private void sigPlusNet_PenUp(object sender, EventArgs e)
+		private void sigPlusNET_PenUp(object sender, EventArgs e)
 		{
 			try
 			{

@@ -43,19 +43,19 @@ namespace FenlaRa.Signature.TopazSystems
 				// Each pass takes the remaining text, measures a weighted limit, then extends it
 				// to the next space or carriage return so that words are not split.
 				str = Text.Substring(previousPosition);
-				var t_length = GetCharacterMax(str, Maxcharacters);
-				t_length.Adjusted = GetAdjustedLength(t_length.CurrentPosition);
+				var maxLength = GetCharacterMax(str, Maxcharacters);
+				maxLength.Adjusted = GetAdjustedLength(maxLength.CurrentPosition);
 
-				str = Text.Substring(previousPosition, t_length.Adjusted);
+				str = Text.Substring(previousPosition, maxLength.Adjusted);
 
-				_currentPosition += t_length.Adjusted;
-				isLastPosition = (previousPosition + t_length.Adjusted) == Text.Length;
+				_currentPosition += maxLength.Adjusted;
+				isLastPosition = (previousPosition + maxLength.Adjusted) == Text.Length;
 
 				// "..." marks every page except the last one.
 				_parsedStrings.Add(string.Format("{0}{1}", str.Trim(new char[] { '\r', '\n', ' ' }), isLastPosition ? "" : "..."));
-				if (isLastPosition && t_length.Modified > MaxcharactersSignature)
+				if (isLastPosition && maxLength.Modified > MaxcharactersSignature)
 				{
-					_parsedStrings.Add(string.Format(""));
+					_parsedStrings.Add("");
 				}
 			}
 		}
@@ -81,9 +81,9 @@ namespace FenlaRa.Signature.TopazSystems
 				{
 					// A carriage return counts as padding up to the next multiple of 70, as a
 					// rest-of-line cost. After 30 chars on a line, it adds 40.
-					var test = 70 - ((tl.CurrentPosition - last) % 70);
+					var difference = 70 - ((tl.CurrentPosition - last) % 70);
 					last = tl.CurrentPosition;
-					tl.Modified += test;
+					tl.Modified += difference;
 				}
 				else if (value[tl.CurrentPosition] == '\t')
 				{
@@ -147,8 +147,7 @@ namespace FenlaRa.Signature.TopazSystems
 			if (_currentPage < _parsedStrings.Count - 1)
 			{
 				_currentPage += 1;
-				var str = _parsedStrings[_currentPage];
-				return str;
+				return _parsedStrings[_currentPage];
 			}
 			return "";
 		}

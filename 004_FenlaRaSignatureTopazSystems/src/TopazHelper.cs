@@ -11,7 +11,7 @@ namespace FenlaRa.Signature.TopazSystems
 	{
 		private const string FILEWITHOUTTEXT = "sig_without_text.jpg";
 		private const string FILEWITHTEXT = "sig_with_text.jpg";
-		public static System.Drawing.Bitmap Bitmap { get; set; }
+		public static Bitmap Bitmap { get; set; }
 		public static List<Button> Buttons { get; set; }
 		public static Font Font { get; } = new Font("Arial", 11, GraphicsUnit.Pixel);
 		public static string LogFile { get; set; }
@@ -196,7 +196,7 @@ namespace FenlaRa.Signature.TopazSystems
 		/// </summary>
 		public static void SaveImage()
 		{
-			System.Drawing.Image fullImage = null;
+			Image fullImage = null;
 			Bitmap fullBitmap = null;
 			Bitmap signatureBitmap = null;
 			try
@@ -209,8 +209,7 @@ namespace FenlaRa.Signature.TopazSystems
 				fullImage = SigPlusNet.GetSigImage();
 				fullBitmap = new Bitmap(fullImage);
 
-				Rectangle _signatureRectangle = SignatureRectangle;
-				signatureBitmap = new Bitmap(_signatureRectangle.Width, SignatureRectangle.Height);
+				signatureBitmap = new Bitmap(SignatureRectangle.Width, SignatureRectangle.Height);
 				using (Graphics g = Graphics.FromImage(signatureBitmap))
 				{
 					// Copies the band from 3/7 to 6/7 of the image height, which matches
@@ -245,10 +244,6 @@ namespace FenlaRa.Signature.TopazSystems
 				}
 				fullBitmap.Save(Path.Combine(SavePath, FILEWITHTEXT), ImageFormat.Jpeg);
 				fullBitmap.Save(Path.Combine(SavePathJpegger, FILEWITHTEXT), ImageFormat.Jpeg);
-			}
-			catch (Exception)
-			{
-				throw;
 			}
 			finally
 			{
@@ -313,11 +308,11 @@ namespace FenlaRa.Signature.TopazSystems
 				});
 
 				// Cancel
-				SigPlusNet.KeyPadAddHotSpot(2, 1, (short)(widthButton * ((StringParser.IsFirstPage ? 0 : 1))), (short)heightControl, (short)widthButton, (short)heightButton);
+				SigPlusNet.KeyPadAddHotSpot(2, 1, (short)(widthButton * (StringParser.IsFirstPage ? 0 : 1)), (short)heightControl, (short)widthButton, (short)heightButton);
 				// Skip
-				SigPlusNet.KeyPadAddHotSpot(3, 1, (short)(widthButton * ((StringParser.IsFirstPage ? 1 : 2))), (short)heightControl, (short)widthButton, (short)heightButton);
+				SigPlusNet.KeyPadAddHotSpot(3, 1, (short)(widthButton * (StringParser.IsFirstPage ? 1 : 2)), (short)heightControl, (short)widthButton, (short)heightButton);
 				// Clear
-				SigPlusNet.KeyPadAddHotSpot(4, 1, (short)(widthButton * ((StringParser.IsFirstPage ? 2 : 3))), (short)heightControl, (short)widthButton, (short)heightButton);
+				SigPlusNet.KeyPadAddHotSpot(4, 1, (short)(widthButton * (StringParser.IsFirstPage ? 2 : 3)), (short)heightControl, (short)widthButton, (short)heightButton);
 				// OK
 				SigPlusNet.KeyPadAddHotSpot(5, 1, (short)(widthButton * (StringParser.IsFirstPage ? 3 : 4)), (short)heightControl, (short)(XSize - (widthButton * (StringParser.IsFirstPage ? 3 : 4))), (short)heightButton);
 				// Back
