@@ -30,7 +30,7 @@ namespace HamsterFingerprintReader
         public bool SaveImage()
         {
             if (!string.IsNullOrEmpty(FilePath)
-                && Directory.Exists(System.IO.Path.GetDirectoryName(FilePath)))
+                && Directory.Exists(Path.GetDirectoryName(FilePath)))
             {
                 _imageCodecInfo = GetEncoderInfo("image/jpeg");
 

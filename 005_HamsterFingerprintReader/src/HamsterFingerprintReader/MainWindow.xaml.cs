@@ -59,7 +59,7 @@ namespace HamsterFingerprintReader
                 }
                 else
                 {
-                    HandleInfo.GetInstance().MainViewModel.Status = String.Format("Could not obtain the Window's handle.");
+                    HandleInfo.GetInstance().MainViewModel.Status = "Could not obtain the Window's handle.";
                 }
             }
             catch (Exception ex)
