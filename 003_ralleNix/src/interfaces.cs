@@ -5,7 +5,7 @@ namespace ralleNix
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// The interfaces the classes in rallenix.cs implement. IJScript, IProtocolHelper and
+    /// The interfaces the classes in ralleNix.cs implement. IJScript, IProtocolHelper and
     /// IReportHandler keep the Guids of the first version and declare the members the classes
     /// implement from them, now with byte[] SAFEARRAYs; the others are only named and declare no
     /// members, since nothing calls any. IProtocolHelper2 extends IProtocolHelper, so
